@@ -187,7 +187,7 @@ public class CargoCollision : MonoBehaviour {
 		
 		yield return new WaitForSeconds(2.0f);
 		
-		PlayerPrefs.SetString("GameOver", "LevelComplete");
+		PlayerPrefs.SetString("levelState", "completed");
 		PlayerPrefs.Save();
 		Debug.Log(this.gameObject.name + "name---------------");
 		Application.LoadLevel("GameOver");

@@ -9,7 +9,8 @@ public class ExitDialouge : MonoBehaviour {
     bool shown = false;
     // Use this for initialization
     void Start () {
-	
+        yes.GetComponent<DialogButton>().TouchDown_Click_Event += exitpressed;
+        no.GetComponent<DialogButton>().TouchDown_Click_Event += dontExitpressed;
 	}
     public void Show()
     {

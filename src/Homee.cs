@@ -73,14 +73,17 @@ public class Homee : MonoBehaviour
 
     void OnDisable()
     {
+        removeEvents();
     }
 
     void registerEvents()
     {
+        storeScript.purchaseSucceededEvent += StoreSuccessfullEventListener;
     }
 
     void removeEvents()
     {
+        storeScript.purchaseSucceededEvent -= StoreSuccessfullEventListener;
     }
 
     public void restore_OnClickListener(GameObject sender)

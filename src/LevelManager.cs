@@ -63,6 +63,9 @@ public class LevelManager : MonoBehaviour
     void OnEnable()
     {
         Debug.Log("enabled called");
+        LevelObject.Objective_triggered += objectiveTriggerCallBack;
+        LevelObject.Objective_Complete += ObjectiveCompletedCallBack;
+        Level.levelCompletedEvent += levelComplete;
     }
 
     void ActivateCurrentLevel()
@@ -103,6 +106,7 @@ public class LevelManager : MonoBehaviour
         PlayerPrefs.SetString("levelState", "completed");
         Debug.Log("LevelManager--> levelComplete");
         StartCoroutine(DelayForAnimations());
+        driveScript.SendMessage("levelComplete", obj);
     }
     IEnumerator DelayForAnimations()
     {
@@ -120,6 +124,9 @@ public class LevelManager : MonoBehaviour
 
     void OnDisable()
     {
+        LevelObject.Objective_triggered -= objectiveTriggerCallBack;
+        LevelObject.Objective_Complete -= ObjectiveCompletedCallBack;
+        Level.levelCompletedEvent -= levelComplete;
     }
 
     public GameObject getCurrentLevel()

@@ -138,17 +138,18 @@ public class MainMenuScript : MonoBehaviour
 	
 	void OnDisable()
 	{
-		
+		removeEvents();
 	}
 
 	
 	private void registerEvents()
 	{
-		
+		storeScript.purchaseSucceededEvent += StoreSuccessfullEventListener;
 	}
 
 	private void removeEvents()
 	{
+		storeScript.purchaseSucceededEvent -= StoreSuccessfullEventListener;
 	}
 
 	public void restore_OnClickListener (GameObject sender)

@@ -16,7 +16,7 @@ public class MyRayCaster : MonoBehaviour
 	public AttachHingeJoint attachHingeOnPlane;
 	//rigidbody which will handle in physics
 	public Rigidbody bodyToBeAttached;
-	public SmoothFollow smoothFollow;
+	public SmoothFollowCSharp smoothFollow;
 	public GameObject camArrow;
 	public GameObject arrow;
 	public GameObject arrow1;

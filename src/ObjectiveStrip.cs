@@ -131,7 +131,7 @@ public class ObjectiveStrip : MonoBehaviour {
 				var nextObjective=currentObjective.next.GetComponent<LevelObject> ();
 				// When a pick point leads into a crane step, the crane help is queued to show once
 				// the strip hides.
-				if(nextObjective.GetType().Name=="CraneObjective")
+				if(nextObjective.GetType().Name=="CraneObjective_1")
 				{
 					Debug.Log ("showing objecitve help for next obective RemoveIceObjective");
 					helpObject=craneHelp;

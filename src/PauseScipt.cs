@@ -61,10 +61,10 @@ public class PauseScipt : MonoBehaviour {
 
 	public void resumeGame()
 	{
-		// The Water button is hidden on pause but not shown again here.
 		Race.SetActive(true);
 		Break.SetActive(true);
 		Slide.SetActive(true);
+		Water.SetActive(true);
 		CameraBtn.SetActive(true);
 		helpBtn.SetActive(true);
 		Time.timeScale = 1;

@@ -135,6 +135,7 @@ public class SelectLevel : MonoBehaviour
     void UpdateLevelImages() //intially currentSelectedLevel is 1.
     {
         Debug.Log("updating images number:" + currentSelectedLevel);
+        LevelNo = currentSelectedLevel;
         if (LevelImages.Length > 0)
         {
             mainImage.sprite = LevelImages [currentSelectedLevel - 1]; //assigns new image to the existing one-image of mainscreen

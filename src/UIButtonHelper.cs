@@ -17,6 +17,7 @@ public class UIButtonHelper : MonoBehaviour
 
     public void feedBack()
     {
+        AGameUtils.SendFeedbackMail();
     }
 
     public void Load_Level(int load_level)
@@ -30,11 +31,13 @@ public class UIButtonHelper : MonoBehaviour
     public void More_Apps()
     {
         print("[UIButtonHelper]           More_Apps");
+        AGameUtils.moreAppsLink();
     }
 
     public void RateUs()
     {
         print("[UIButtonHelper]           RateUs");
+        AGameUtils.rateUsLink();
     }
 
     public void Rate_Us(GameObject Rate_us_dialogue, GameObject GameOver_Dilogue)
@@ -42,7 +45,7 @@ public class UIButtonHelper : MonoBehaviour
         print("[UIButtonHelper]           Rate_Us");
 
         // Records the rated state so it survives restarts.
-        PlayerPrefs.SetString("rateUs", "rated");
+        PlayerPrefs.SetString("rateUsDialog", "rated");
         PlayerPrefs.Save();
         GameOver_Dilogue.SetActive(true);
         Rate_us_dialogue.SetActive(false);
