@@ -29,6 +29,8 @@ namespace UnityEngine
 		public static readonly List<string> openedURLs = new List<string>();
 		public static int quitRequests;
 
+		static Application() { Reset(); }
+
 		internal static void Reset()
 		{
 			logMessageReceived = null;
@@ -75,6 +77,8 @@ namespace UnityEngine
 		public static float time { get; private set; }
 		public static float timeScale { get; set; }
 		public static int frameCount { get; private set; }
+
+		static Time() { Reset(); }
 
 		internal static void Reset()
 		{

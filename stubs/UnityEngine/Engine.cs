@@ -25,7 +25,7 @@ namespace UnityEngine
 		static int pendingLoad = -1;
 		internal static bool building;
 
-		/// <summary>Raised with the scene's name once a scene has loaded.</summary>
+		/// <summary>Raised with the scene's name as a scene starts to load.</summary>
 		public static event Action<string> SceneLoaded;
 
 		/// <summary>Destroys everything, forgets the scenes and sets time, input, prefs and the settings back.</summary>
@@ -68,13 +68,13 @@ namespace UnityEngine
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keepOnLoad).ToList()) DestroyNow(go);
 			Application.loadedLevel = index;
 			Application.loadedLevelName = scenes[index].name;
+			SceneLoaded?.Invoke(scenes[index].name);
 			int first = objects.Count;
 			building = true;
 			try { scenes[index].build?.Invoke(); }
 			finally { building = false; }
 			foreach (GameObject go in objects.Skip(first).ToList()) WakeObject(go);
 			foreach (MonoBehaviour script in Running()) Call(script, "OnLevelWasLoaded", index);
-			SceneLoaded?.Invoke(scenes[index].name);
 		}
 
 		/// <summary>Takes a built object out of the scene, as a prefab that Instantiate copies.</summary>
