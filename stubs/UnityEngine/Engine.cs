@@ -236,9 +236,9 @@ namespace UnityEngine
 				{
 					foreach (MonoBehaviour script in part.components.OfType<MonoBehaviour>().ToList())
 						if (script.awoken) Call(script, "OnDestroy");
+					objects.Remove(part);
 					foreach (Component component in part.components) component.destroyed = true;
 					part.destroyed = true;
-					objects.Remove(part);
 				}
 				if (go.transform.parentTransform != null) go.transform.parentTransform.children.Remove(go.transform);
 			}
