@@ -105,7 +105,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Write(Convert.ToString(message), LogType.Log); }
-		public static void LogWarning(object message) { Write(Convert.ToString(message), LogType.Warning); }
 		public static void LogError(object message) { Write(Convert.ToString(message), LogType.Error); }
 		public static void LogException(Exception exception) { Write(exception.GetType().Name + ": " + exception.Message, LogType.Exception, exception.StackTrace); }
 

@@ -7,7 +7,6 @@ namespace UnityEngine
 {
 	public class Collider : Behaviour
 	{
-		public bool isTrigger;
 	}
 
 	public class BoxCollider : Collider
@@ -52,15 +51,12 @@ namespace UnityEngine
 
 		public Collider collider { get; }
 		public GameObject gameObject { get { return collider.gameObject; } }
-		public Transform transform { get { return collider.transform; } }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider.transform; } }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -84,7 +80,7 @@ namespace UnityEngine
 					if (!Enter(ray, box, out float distance) || distance > nearest) continue;
 					nearest = distance;
 					found = true;
-					hitInfo = new RaycastHit { collider = box, point = ray.GetPoint(distance), distance = distance };
+					hitInfo = new RaycastHit { collider = box };
 				}
 			}
 			return found;
