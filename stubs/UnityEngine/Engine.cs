@@ -61,8 +61,6 @@ namespace UnityEngine
 		/// <summary>Loads a scene now: the host's start.</summary>
 		public static void LoadScene(string name) { Load(SceneIndex(name)); }
 
-		public static void LoadScene(int index) { Load(index); }
-
 		static void Load(int index)
 		{
 			foreach (GameObject go in objects.Where(o => o.transform.parent == null && !o.keepOnLoad).ToList()) DestroyNow(go);
