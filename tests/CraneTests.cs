@@ -210,8 +210,12 @@ public class CraneTests : GameTest
 		Assert.False(truck1.GetComponent<Rigidbody>().isKinematic || GameObject.Find("LogTruckTrailer1").GetComponent<Rigidbody>().isKinematic || handle.CraneControls_.activeSelf);
 		Assert.True(loading.CraneControls.activeSelf && loading.Crane.transform.GetChild(0).gameObject.activeSelf);
 		Assert.False(loading.NormalControls.activeSelf || loading.MainCam.activeSelf);
+		objective.digger.SetActive(true);
+		diggerArm.enable = diggerArm.inOut = true;
+		diggerArm.max = 1f;
 		Engine.Run(0.6f);
 		Assert.False(truck1.MainHandBrake);
+		Assert.Equal(0f, diggerArm.transform.localPosition.x);
 		NoErrors();
 	}
 

@@ -299,6 +299,7 @@ public class DrivingTests : GameTest
 	{
 		SmoothFollowCSharp follow = null;
 		Transform target = null, objective = null, path = null;
+		GameObject paths = null;
 		Component[] lookers = null;
 		Play("TruckScene", () =>
 		{
@@ -309,7 +310,7 @@ public class DrivingTests : GameTest
 			objective = new GameObject("Objective").transform;
 			objective.tag = "ObjectivePoint";
 			objective.position = new Vector3(-5f, 0f, 5f);
-			new GameObject("LV");
+			paths = Inactive("LV");
 			new GameObject("LoadingPath1").transform.position = new Vector3(0f, 0f, 5f);
 			path = new GameObject("LoadingPath2").transform;
 			path.position = new Vector3(5f, 0f, -5f);
@@ -320,6 +321,8 @@ public class DrivingTests : GameTest
 			rayTest.cameraTarget = path;
 			lookers = new Component[] { follow, rotation, rayTest, Add<LookAtScript>("LookAt"), Add<Arrow>("Arrow") };
 		});
+		Engine.Frame();
+		paths.SetActive(true);
 		Engine.Run(5f);
 
 		Assert.Equal(4f, follow.transform.position.x, 2);
@@ -497,6 +500,9 @@ public class DrivingTests : GameTest
 		Assert.Equal(20f, caster.smoothFollow.height);
 		Assert.Equal(50f, caster.smoothFollow.distance);
 		Assert.Equal(new[] { false, false, true, true }, Shown(caster.arrow, caster.arrow1, caster.camArrow, caster.list));
+		caster.arrow.SetActive(true);
+		Click(hud, caster.HingeButton.transform.position);
+		Assert.True(caster.arrow.activeSelf);
 		NoErrors();
 	}
 

@@ -148,6 +148,7 @@ public class LevelFlowTests : GameTest
 		PlayerPrefs.SetInt("level", 2);
 		GameObject old = scenes.GamePlay;
 		scenes.LoadGamePlay();
+		Engine.Frame();
 		Assert.True(old == null && scenes.GamePlay.activeSelf && !scenes.LevelSelection.activeSelf);
 		Assert.True(scenes.OilTanker.activeSelf && !scenes.PlowTruck.activeSelf);
 		Assert.True(scenes.env.mainLight.activeSelf && RenderSettings.fog && !lamp.activeSelf);

@@ -278,10 +278,11 @@ public class ObjectiveTests : GameTest
 	public void DeliveringTheLastObjectiveSavesCompletedStopsTheTruckAndLoadsGameOverASecondLater()
 	{
 		PickPointObjective pick = null;
-		GameObject cargo = null;
+		GameObject cargo = null, glow = null;
 		LevelScene(l =>
 		{
 			pick = PickPoint(l, true);
+			glow = Child("Glow", pick.gameObject);
 			cargo = Cargo();
 		});
 		Assert.Equal("Objective: Tow Car at Destination", objectiveStrip.textMesh.text);
@@ -290,12 +291,12 @@ public class ObjectiveTests : GameTest
 
 		Assert.True(cargo.GetComponent<Rigidbody>().isKinematic);
 		Assert.False(pick.gameObject.activeSelf);
-		Assert.False(pick.transform.GetChild(0).GetChild(0).gameObject.activeSelf);
-		Assert.Equal(1, pick.transform.childCount);
+		Assert.False(pick.transform.GetChild(0).GetChild(0).gameObject.activeSelf || glow.activeSelf);
 		Assert.Equal("Cargo delivered", objectiveStrip.textMesh.text);
 		Assert.Equal("completed", PlayerPrefs.GetString("levelState"));
 		Assert.True(manager.driveScript.GetComponent<Rigidbody>().isKinematic);
 		Engine.Run(0.9f);
+		Assert.Equal(2, pick.transform.childCount);
 		Assert.Equal("TruckScene", Application.loadedLevelName);
 		Engine.Run(0.2f);
 		Assert.Equal("GameOver", Application.loadedLevelName);
@@ -329,6 +330,7 @@ public class ObjectiveTests : GameTest
 		Assert.Equal("Cargo delivered", objectiveStrip.textMesh.text);
 
 		Engine.Contact("OnTriggerEnter", ice.gameObject, block);
+		Engine.Frame();
 		Assert.True(block == null);
 		Assert.Null(level.getCurrentObjective());
 		Assert.Equal("completed", PlayerPrefs.GetString("levelState"));
@@ -497,6 +499,7 @@ public class ObjectiveTests : GameTest
 		Engine.Contact("OnTriggerEnter", shot, player);
 
 		Assert.NotNull(GameObject.Find("Fire(Clone)"));
+		Engine.Frame();
 		Assert.True(shot == null);
 		Failed();
 		NoErrors();

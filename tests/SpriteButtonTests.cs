@@ -37,13 +37,19 @@ public class SpriteButtonTests : GameTest
 	}
 
 	[Fact]
-	public void MousePressOnNextRaisesClickAndLoadsTheNextLevel()
+	public void MouseHeldOnNextShrinksItAndItsClickLoadsTheNextLevel()
 	{
 		Application.platform = RuntimePlatform.WindowsEditor;
 		PlayerPrefs.SetInt("level", 4);
 		GameOverScene("completed");
+		Vector3 scale = dialog.next.transform.localScale;
 
-		Click(hud, dialog.next.transform.position);
+		Input.mousePosition = hud.WorldToScreenPoint(dialog.next.transform.position);
+		Input.PressMouse();
+		Engine.Run(0.5f);
+		Assert.Equal(scale.x - 0.5f, dialog.next.transform.localScale.x, 0.01f);
+		Input.ReleaseMouse();
+		Engine.Frame();
 
 		Assert.Equal(5, PlayerPrefs.GetInt("level"));
 		Assert.Equal("GamePlay", Application.loadedLevelName);

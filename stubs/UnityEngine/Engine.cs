@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: the host's part. It registers scenes in build order and builds
-// them, plays frames (Start, FixedUpdate, Update, coroutines, invokes, LateUpdate, OnGUI), wakes
-// objects, copies and destroys them, and delivers physics messages. A host program or a test
-// drives it; scripts only see the engine's own API.
+// them, plays frames (Start, FixedUpdate, Update, LateUpdate and OnGUI on enabled scripts;
+// coroutines, invokes), wakes objects, copies them, destroys them at the frame's end, and
+// delivers physics messages. A host program or a test drives it; scripts only see the engine's
+// own API.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -103,17 +104,17 @@ namespace UnityEngine
 			foreach (MonoBehaviour script in Running()) Call(script, "LateUpdate");
 			GUI.labels.Clear();
 			foreach (MonoBehaviour script in Running()) Call(script, "OnGUI");
-			foreach (var entry in doomed.Where(d => d.Key <= Time.time).ToList())
-			{
-				doomed.Remove(entry);
-				if (entry.Value) DestroyNow(entry.Value);
-			}
 			Input.EndFrame();
 			if (pendingLoad >= 0)
 			{
 				int index = pendingLoad;
 				pendingLoad = -1;
 				Load(index);
+			}
+			foreach (var entry in doomed.Where(d => d.Key <= Time.time).ToList())
+			{
+				doomed.Remove(entry);
+				if (entry.Value) DestroyNow(entry.Value);
 			}
 		}
 
@@ -166,7 +167,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Running()
 		{
-			return objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>()).ToList();
+			return objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<MonoBehaviour>()).Where(script => script.enabled).ToList();
 		}
 
 		static void RunStarts()

@@ -40,9 +40,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj, float t)
 		{
-			if (IsNull(obj)) return;
-			if (t > 0f) Engine.DestroyLater(obj, t);
-			else Engine.DestroyNow(obj);
+			if (!IsNull(obj)) Engine.DestroyLater(obj, t);
 		}
 
 		public static void DontDestroyOnLoad(Object target)

@@ -73,7 +73,7 @@ namespace UnityEngine
 
 		public void Translate(float x, float y, float z) { position += rotation * new Vector3(x, y, z); }
 
-		public void LookAt(Transform target) { LookAt(target.position); }
+		public void LookAt(Transform target) { if (target) LookAt(target.position); }
 
 		public void LookAt(Vector3 worldPosition)
 		{
