@@ -38,12 +38,11 @@ public class BikeAnimationController : MonoBehaviour {
 	}
 
 	public void animateSteer(float steerAngle, float maximumSteer){
-		// Left steer fires only when the angle is below the maximum, so it needs a negative
-		// maximum.
+		// Left steer fires for any negative angle and right steer for any positive one.
 		if( steerAngle < 0 && steerAngle < maximumSteer) {
 			steerLeft(-(steerAngle/maximumSteer));
 		}
-		if( steerAngle > 0 && steerAngle > maximumSteer) {
+		if( steerAngle > 0 && steerAngle > -maximumSteer) {
 			steerRight(steerAngle/maximumSteer);
 		}
 	}

@@ -28,12 +28,13 @@ public class CargoFallen_gameOver : MonoBehaviour {
 		if(col.gameObject.tag.Equals("logs")){
 		
 			Counter ++;
-			// Resets to 0 after the sixth log; no scene load follows here.
+			// The sixth log ends the level as a container does, and the count starts again.
 			if(Counter >= 6){
 				GameObject.Find("Strip").GetComponentInChildren<UnityEngine.UI.Text>().text = "Game Over" ;
 				GameObject.Find("Strip").gameObject.GetComponent<Animation>().Play();
 				Counter = 0;
 				Debug.Log ( "GAmeOverLoggggggg");
+				StartCoroutine(delay());
 			}
 			
 		}

@@ -76,10 +76,9 @@ public class CraneMovement : MonoBehaviour {
 			Baserotate = false;
 		}
 
-			// Sound stops only when y is between 0 and 0.3; resting at or below centre leaves it
-			// playing.
+			// Sound stops once the stick is back inside the dead zone and the base is not turning.
 			if (JoyStickObject.transform.localPosition.y < 0.3) {
-				if (JoyStickObject.transform.localPosition.y > 0 && CraneSound != null) {
+				if (JoyStickObject.transform.localPosition.y > -0.3f && !Baserotate && CraneSound != null) {
 					CraneSound.SetActive (false);
 				}
 			}

@@ -140,7 +140,7 @@ public class DialogButton : MonoBehaviour
 							}
 						}else{
 							if(TouchDrag_Click_Event != null) {
-								if(selected == hit.collider.transform) {
+								if(selected == transform) {
 									TouchDrag_Click_Event(transform.gameObject);
 								}
 							}

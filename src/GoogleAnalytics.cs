@@ -60,7 +60,9 @@ public class GoogleAnalytics : MonoBehaviour
     void Instantiate()
     {
         // Each call makes a new tracker from the prefab and starts a session, so it should run
-        // once per surviving instance.
+        // once per surviving instance. The object the getter builds has no prefab and gets none.
+        if (GAv3_Prefab == null)
+            return;
         GameObject ga = Instantiate(GAv3_Prefab) as GameObject;
         m_googleAnalytics = ga.GetComponent<GoogleAnalyticsV4>();
         m_googleAnalytics.StartSession();

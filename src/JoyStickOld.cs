@@ -74,9 +74,8 @@ public class JoyStickOld : MonoBehaviour
 						}
 					}
 					
-					// Any finger ending, not only the owning one, resets the knob and releases
-					// ownership.
-					if(Input.GetTouch(i).phase == TouchPhase.Ended)
+					// Only the owning finger ending resets the knob and releases ownership.
+					if(Input.GetTouch(i).phase == TouchPhase.Ended && Input.GetTouch(i).fingerId==fingerId)
 					{
 						
 						OnMouseUpEvent(Input.GetTouch(i).position);

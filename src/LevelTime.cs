@@ -34,7 +34,7 @@ public class LevelTime : MonoBehaviour {
 		if (hours > 1) {
 			timeString = timeString + (int)hours + ":";
 		}
-		if (minutes > 1) {
+		if (minutes >= 1) {
 			timeString = timeString + (int)minutes + ":";
 		}
 		timeString+=(int)seconds;

@@ -76,7 +76,10 @@ public class MobileCraneControlsManager : MonoBehaviour {
 	void OnDisable()
 	{
 
-		// The crane scripts keep their last enable flags after this stops updating.
+		// The crane scripts stop with it, and the next update after enabling sets them again.
 		isEnabled=false;
+		craneInOut.enable=false;
+		craneArmRotation.enable=false;
+		baseRotation.enable=false;
 	}
 }

@@ -158,15 +158,15 @@ public class ObjectiveStrip : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Swaps the queued help object for the ice help once, then clears the flag.
+	/// Shows the queued help object in place of the ice help once, then clears the flag.
 	/// </summary>
 	public void stipHidden()
 	{
 		Debug.Log ("Objective strip hidden now show help if needed");
 		if(helpShown)
 			{
-			helpObject.SetActive(false);
-				iceHelp.SetActive(true);
+			helpObject.SetActive(true);
+				iceHelp.SetActive(false);
 				helpShown=false;
 			}
 	}

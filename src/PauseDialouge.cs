@@ -48,6 +48,7 @@ public class PauseDialouge : MonoBehaviour {
 	
 	public void mainmeuButtonAction()
 	{
+		Time.timeScale = 1;
 		MoPubAds.hideBanner(false);
 		if(PlayerPrefs.GetInt(GameConstants.remove_Ads_Preference_Tag)==0)
 		{

@@ -66,7 +66,7 @@ public class PlayAnimations_Garbage : MonoBehaviour {
 			BlackPartTruck.transform.localRotation = Quaternion.Euler(0,0,0);
 			AnimationObject1.transform.localRotation = Quaternion.Euler(279,0,0);
 			
-			// Disabling this object stops any coroutine started on it.
+			// Disabling this object stops any coroutine started on it, so BrakeDelay runs on the truck.
 			this.gameObject.SetActive(false);
 			
 			MainCanvas.SetActive (true);
@@ -76,9 +76,9 @@ public class PlayAnimations_Garbage : MonoBehaviour {
 			// Handbrake on and speed zeroed so the truck does not roll the moment control returns.
 			GameObject.Find ("Garbage_Truck").GetComponent<VehicleControl> ().MainHandBrake = true;
 			GameObject.Find ("Garbage_Truck").GetComponent<VehicleControl> ().speed = 0;
-			BrakeDelay();
+			GameObject.Find ("Garbage_Truck").GetComponent<VehicleControl> ().StartCoroutine(BrakeDelay());
 			GarbageTruck.GetComponent<Rigidbody>().isKinematic = false;
-			if(NextText!=null){
+			if(!string.IsNullOrEmpty(NextText)){
 				GameObject.Find ("ObjectiveStrip").GetComponentInChildren<Text> ().text = NextText;
 				GameObject.Find ("ObjectiveStrip").gameObject.GetComponent<Animation> ().Play();
 			}

@@ -22,6 +22,14 @@ public class SceneManager : MonoBehaviour {
         GameOverDialouge.resetGameEvent += resetGameScene;
         GameOverDialouge.MainMenuEvent += LoadLevelSelection;
     }
+    void OnDestroy()
+    {
+        PauseDialouge.resetGameEvent -= resetGameScene;
+        PauseDialouge.MainMenuEvent -= LoadMainMenu;
+
+        GameOverDialouge.resetGameEvent -= resetGameScene;
+        GameOverDialouge.MainMenuEvent -= LoadLevelSelection;
+    }
     void Update()
     {
     }

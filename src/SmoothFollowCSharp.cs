@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 
+[AddComponentMenu("Camera-Control/Smooth Follow")]
 public class SmoothFollowCSharp : MonoBehaviour
 {
 	public Transform target;
@@ -9,7 +10,6 @@ public class SmoothFollowCSharp : MonoBehaviour
 	public float heightDamping = 2.0f;
 	public float rotationDamping = 3.0f;
 	public GameObject tempObj;
-	[AddComponentMenu("Camera-Control/Smooth Follow")]
 
 	void Start()
 	{

@@ -17,7 +17,7 @@ public class TrainWayPointFollow : MonoBehaviour
 
 	
 	// Use this for initialization
-	void start () 
+	void Start () 
 	{
 		follow=false;
 		Debug.Log ("TrainWayPointFollow starts");
@@ -52,8 +52,8 @@ public class TrainWayPointFollow : MonoBehaviour
 
 	void checkAndChangeNextNode()
 	{
-		// Passing the last node on a non-circular path indexes past the array end.
-		if((transform.position-path.nodes[currentNodeIndex].position).magnitude<2.0f)
+		// On a non-circular path the last node stays the target once it is reached.
+		if(currentNodeIndex<path.nodes.Length-1 && (transform.position-path.nodes[currentNodeIndex].position).magnitude<2.0f)
 		{
 			currentNodeIndex ++;
 			objectToMoveTowards=path.nodes[currentNodeIndex];

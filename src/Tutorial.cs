@@ -46,11 +46,10 @@ public class Tutorial : MonoBehaviour {
 	
 	public void HelpBtn()
 	{
-		// Closing through this path leaves timeScale and the UI unchanged; HelpBtnCross restores
-		// them.
+		// Closing through this path restores timeScale and the UI as HelpBtnCross does.
 		if(Tutorial_Obj.activeInHierarchy)
 		{
-			Tutorial_Obj.SetActive(false);
+			HelpBtnCross();
 		}
 		else
 		{

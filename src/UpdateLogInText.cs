@@ -68,7 +68,7 @@ public class UpdateLogInText : MonoBehaviour {
 	}
 	
 	public void ResumeLog(){
-		logging = !logging;
+		logging = true;
 	}	
 	
 	public void HideLogger(){
