@@ -55,6 +55,7 @@ public class CraneTests : GameTest
 			movement.JoyStickk = stick.gameObject;
 			movement.CraneArm = Go("Arm");
 			movement.CraneBase = Go("Base");
+			movement.CraneSound = Go("CraneSound");
 			knob = Box("Knob", "Scroller", Go("Scroller", null, 3f)).transform;
 			knob.GetComponent<BoxCollider>().size = new Vector3(1f, 4f, 1f);
 			knob.gameObject.AddComponent<ScrollerDragScript>().cameraObject = cam.gameObject;
@@ -71,9 +72,12 @@ public class CraneTests : GameTest
 		Assert.InRange(movement.CraneArm.transform.localEulerAngles.x, 344f, 346f);
 		Assert.Equal(new Vector3(0f, 0.5f, 0f), knob.localPosition);
 		Assert.Equal(1f, Time.timeScale);
+		Assert.True(movement.CraneSound.activeSelf);
 		Input.SetTouches(Finger(1, 1f, 1f, TouchPhase.Ended));
 		Engine.Frame();
 		Assert.Equal(Vector3.zero, stick.transform.position);
+		Engine.Frame();
+		Assert.False(movement.CraneSound.activeSelf);
 		NoErrors();
 	}
 
@@ -111,6 +115,31 @@ public class CraneTests : GameTest
 		stick.cameraObject = cam.gameObject;
 		stick.CraneSound = Go("CraneSound", stick.gameObject, 0f, false);
 		return stick;
+	}
+
+	[Fact]
+	public void ASecondFingerLiftingLeavesTheHeldKnobWhereItIs()
+	{
+		JoyStickOld stick = null;
+		Play("Construction", () =>
+		{
+			CraneCamera();
+			stick = Stick("Stick", null);
+			stick.gameObject.AddComponent<BoxCollider>();
+		});
+		Input.SetTouches(Finger(1, 0f, 0f, TouchPhase.Began));
+		Engine.Frame();
+		Input.SetTouches(Finger(1, 0f, 1f, TouchPhase.Moved), Finger(2, 3f, 3f, TouchPhase.Began));
+		Engine.Frame();
+		Input.SetTouches(Finger(1, 0f, 1f, TouchPhase.Stationary), Finger(2, 3f, 3f, TouchPhase.Ended));
+		Engine.Frame();
+
+		Assert.Equal(1f, stick.transform.position.y, 3);
+		Assert.True(stick.CraneSound.activeSelf);
+		Input.SetTouches(Finger(1, 0f, 1f, TouchPhase.Ended));
+		Engine.Frame();
+		Assert.Equal(Vector3.zero, stick.transform.position);
+		NoErrors();
 	}
 
 	void Drag(float by, float seconds)

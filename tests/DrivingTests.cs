@@ -174,6 +174,24 @@ public class DrivingTests : GameTest
 	}
 
 	[Fact]
+	public void SteerAnglePlaysTheClipOfItsSide()
+	{
+		BikeAnimationController bike = null;
+		Play("TruckScene", () =>
+		{
+			bike = Add<BikeAnimationController>("Bike");
+			bike.animationComponent = bike.gameObject.AddComponent<Animation>();
+		});
+		Engine.Frame();
+
+		bike.animateSteer(10f, 30f);
+		Assert.True(bike.animationComponent["DriveRight"].enabled && !bike.animationComponent["DriveLeft"].enabled);
+		bike.animateSteer(-10f, 30f);
+		Assert.True(bike.animationComponent["DriveLeft"].enabled);
+		NoErrors();
+	}
+
+	[Fact]
 	public void TruckSoundLoadingTyresCrashAndSpeedCheckPoint()
 	{
 		Rigidbody truck = null;
@@ -208,6 +226,10 @@ public class DrivingTests : GameTest
 		Assert.Equal(300f, truck.GetComponentInChildren<WheelCollider>().motorTorque);
 		Assert.True(truck.centerOfMass == loading.centerOfMass);
 		Assert.True(tyres.TyreArray[0].transform.localEulerAngles == new Vector3(30f, 20f, 0f));
+		tyres.Ref_Tyre.transform.localEulerAngles = new Vector3(120f, 0f, 0f);
+		Engine.Frame();
+		Engine.Frame();
+		Assert.True(Vector3.Distance(tyres.TyreArray[0].transform.up, Quaternion.Euler(120f, 20f, 0f) * Vector3.up) < 0.01f);
 		Engine.Contact("OnCollisionEnter", go, checkPoint);
 		Engine.Contact("OnCollisionEnter", go, Box("Barrier", Vector3.zero, "Hardle"));
 		Assert.Equal(1, Handheld.vibrations);
@@ -454,9 +476,11 @@ public class DrivingTests : GameTest
 		pause.resumeButtonAction();
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(pause.PauseDialogue.activeSelf);
+		pause.Pause();
 		pause.mainmeuButtonAction();
 		Engine.Frame();
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Equal(1f, Time.timeScale);
 		Assert.False(MoPubAds.bannerHidden);
 		Assert.Empty(MoPubAds.shown);
 		NoErrors();
@@ -544,7 +568,7 @@ public class DrivingTests : GameTest
 	}
 
 	[Fact]
-	public void TrainWaitsOnANewPathAndLoopsFromTheCustomStartNode()
+	public void TrainStartsAtItsCustomNodeWaitsOnANewPathLoopsAndHoldsAtAnOpenEnd()
 	{
 		TrainWayPointFollow train = null;
 		PathWay path = null;
@@ -556,11 +580,13 @@ public class DrivingTests : GameTest
 			for (int i = 0; i < nodes.Length; i++) Child("Node" + i, path.gameObject).transform.position = nodes[i];
 			train = Add<TrainWayPointFollow>("Train");
 			train.path = path;
-			train.objectToMoveTowards = path.transform.GetChild(0);
+			train.objectToMoveTowards = path.transform.GetChild(1);
+			train.isCustomStart = true;
 			train.speed = 60f;
 			train.turnSpeed = 60f;
 		});
 		Engine.Frame();
+		Assert.Equal(1, train.currentNodeIndex);
 
 		train.setNewPath(path);
 		Assert.False(Moves(train));
@@ -568,6 +594,12 @@ public class DrivingTests : GameTest
 		Engine.Run(0.1f);
 		Assert.Equal(0, train.currentNodeIndex);
 		Assert.Same(path.nodes[0], train.objectToMoveTowards);
+
+		path.isCircular = false;
+		train.transform.position = path.nodes[2].position;
+		train.setCustomStartNode(path.nodes[2].gameObject);
+		Engine.Frame();
+		Assert.Equal(2, train.currentNodeIndex);
 		NoErrors();
 	}
 

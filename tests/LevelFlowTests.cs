@@ -1,3 +1,4 @@
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -157,6 +158,12 @@ public class LevelFlowTests : GameTest
 		scenes.LoadGamePlay();
 		Assert.False(scenes.env.mainLight.activeSelf || scenes.env.skydome.activeSelf);
 		Assert.True(RenderSettings.fog && lamp.activeSelf);
+
+		Object.Destroy(scenes.gameObject);
+		Engine.Frame();
+		foreach (System.Type dialog in new[] { typeof(PauseDialouge), typeof(GameOverDialouge) })
+			foreach (string name in new[] { "resetGameEvent", "MainMenuEvent" })
+				Assert.Null(dialog.GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null));
 		NoErrors();
 	}
 
@@ -225,6 +232,10 @@ public class LevelFlowTests : GameTest
 		Assert.True(tutorial.Tutorial_Obj.activeSelf && !tutorial.MainCanvas.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		tutorial.HelpBtnCross();
+		Assert.True(tutorial.MainCanvas.activeSelf && tutorial.HudCam.activeSelf && !tutorial.Tutorial_Obj.activeSelf);
+		Assert.Equal(1f, Time.timeScale);
+		tutorial.HelpBtn();
+		tutorial.HelpBtn();
 		Assert.True(tutorial.MainCanvas.activeSelf && tutorial.HudCam.activeSelf && !tutorial.Tutorial_Obj.activeSelf);
 		Assert.Equal(1f, Time.timeScale);
 		NoErrors();

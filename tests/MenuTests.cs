@@ -219,6 +219,24 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void DropdownEventWithNoAnalyticsPlacedBuildsOneWithoutATracker()
+	{
+		EventGenerator generator = null;
+		Play("LevelSelection", () =>
+		{
+			generator = Add<EventGenerator>("Events");
+			generator.dd = Add<Dropdown>("Dropdown");
+		});
+		Engine.Frame();
+
+		generator.SelectedCurrentValue();
+
+		Assert.Same(Object.FindObjectOfType<GoogleAnalytics>(), GoogleAnalytics.instance);
+		Assert.Empty(Object.FindObjectsOfType<GoogleAnalyticsV4>());
+		NoErrors();
+	}
+
+	[Fact]
 	public void AdTestScreenPlacesEachInterstitialByItsUnit()
 	{
 		MopubTestingScript ads = null;

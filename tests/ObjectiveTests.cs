@@ -84,6 +84,8 @@ public class ObjectiveTests : GameTest
 		Assert.False(cutScene.gameObject.activeSelf);
 		Assert.True(cutScene.MainCanvas.activeSelf);
 		Assert.Equal("Go to the dump", strip.text);
+		Engine.Run(0.6f);
+		Assert.False(truck.MainHandBrake);
 		NoErrors();
 	}
 
@@ -337,6 +339,30 @@ public class ObjectiveTests : GameTest
 		NoErrors();
 	}
 
+	[Fact]
+	public void APickPointBeforeACraneStepShowsTheCraneHelpOnceTheStripHides()
+	{
+		PickPointObjective pick = null;
+		GameObject cargo = null;
+		LevelScene(l =>
+		{
+			pick = PickPoint(l, false);
+			pick.next = Tagged("CranePoint", "Untagged", l);
+			pick.next.AddComponent<CraneObjective_1>().enabled = false;
+			pick.next.SetActive(false);
+			cargo = Cargo();
+			objectiveStrip.iceHelp = new GameObject("IceHelp");
+			objectiveStrip.craneHelp = Inactive("CraneHelp");
+		});
+
+		Engine.Contact("OnTriggerEnter", pick.gameObject, cargo);
+		objectiveStrip.stipHidden();
+
+		Assert.True(objectiveStrip.craneHelp.activeSelf);
+		Assert.False(objectiveStrip.iceHelp.activeSelf);
+		NoErrors();
+	}
+
 	static TargetObjectivePoint Target(string name)
 	{
 		TargetObjectivePoint point = Tagged(name, "Untagged").AddComponent<TargetObjectivePoint>();
@@ -429,6 +455,27 @@ public class ObjectiveTests : GameTest
 		Engine.Run(container ? 0.9f : 1.9f);
 		Assert.Equal("TruckScene", Application.loadedLevelName);
 		Engine.Run(0.1f);
+		Failed();
+		NoErrors();
+	}
+
+	[Fact]
+	public void TheSixthFallenLogShowsGameOverThenFailsTheLevel()
+	{
+		GameObject zone = null;
+		Scenes("GameOver");
+		Play("TruckScene", () =>
+		{
+			strip = Strip("Strip");
+			zone = Tagged("Zone", "Untagged");
+			zone.AddComponent<CargoFallen_gameOver>();
+		});
+		Engine.Frame();
+
+		for (int i = 0; i < 6; i++) Engine.Contact("OnCollisionEnter", zone, Tagged("Log" + i, "logs"));
+
+		Assert.Equal("Game Over", strip.text);
+		Engine.Run(1f);
 		Failed();
 		NoErrors();
 	}

@@ -57,15 +57,21 @@ public class SpriteButtonTests : GameTest
 	}
 
 	[Fact]
-	public void TouchOnMainMenuLoadsMainAndShrinksTheButtonWhileHeld()
+	public void TouchOnMainMenuShrinksTheButtonWhileHeldDragsOffItAndLoadsMain()
 	{
 		GameOverScene("falied");
 		Vector3 scale = dialog.mainMenu.transform.localScale;
 		Vector2 point = hud.WorldToScreenPoint(dialog.mainMenu.transform.position);
 
+		bool dragged = false;
+		dialog.mainMenu.GetComponent<DialogButton>().TouchDrag_Click_Event += button => dragged = true;
+
 		Input.SetTouches(new Touch { fingerId = 1, position = point, phase = TouchPhase.Began });
 		Engine.Run(0.5f);
 		Assert.True(dialog.mainMenu.transform.localScale.x < scale.x);
+		Input.SetTouches(new Touch { fingerId = 1, position = new Vector2(0f, 0f), phase = TouchPhase.Moved });
+		Engine.Frame();
+		Assert.True(dragged);
 		Input.SetTouches(new Touch { fingerId = 1, position = point, phase = TouchPhase.Ended });
 		Engine.Frame();
 
