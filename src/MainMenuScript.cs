@@ -53,7 +53,7 @@ public class MainMenuScript : MonoBehaviour
 				//Analytics
 				AGameUtils.initAnalytics();
 
-				MoPubAds.initBanner(MoPubAds._bannerAdUnitId , MoPubAdPosition.BOTTOM_CENTER);
+				MoPubAds.initBanner(MoPubAds._bannerAdUnitId , MoPubAdPosition.BottomCenter);
 				MoPubAds.loadAd(MoPubAds._interstitialOnSelectionId,MoPubAds._locSelectionScene);
       
 			}

@@ -4,7 +4,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum MoPubAdPosition { BOTTOM_CENTER, BottomCenter, TopLeft }
+public enum MoPubAdPosition { BottomCenter, TopLeft }
 
 public static class MoPubAds
 {

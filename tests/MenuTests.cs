@@ -97,7 +97,7 @@ public class MenuTests : GameTest
 		UIButtonHelper helper = new GameObject("Rate").AddComponent<UIButtonHelper>();
 
 		Assert.Equal("banner", MoPubAds.bannerUnit);
-		Assert.Equal(MoPubAdPosition.BOTTOM_CENTER, MoPubAds.bannerPosition);
+		Assert.Equal(MoPubAdPosition.BottomCenter, MoPubAds.bannerPosition);
 		Assert.Equal(new[] { SelectionAd }, MoPubAds.loaded);
 		Assert.Contains("Analytics running: True", log);
 		menu.feedbackButtonAction();
