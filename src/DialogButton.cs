@@ -61,7 +61,7 @@ public class DialogButton : MonoBehaviour
 		oldScale = transform.localScale;
         // Reset depends on this position and scale; it restores the state recorded after the
         // screen adjustment, not the authored one.
-        render = (SpriteRenderer)((Renderer)gameObject.GetComponent<SpriteRenderer>()).GetComponent<Renderer>();
+        render = gameObject.GetComponent<SpriteRenderer>();
 	}
 	
 	public void Reset(){

@@ -81,7 +81,7 @@ public class DriveScript : MonoBehaviour
 		hudCameraObj = GameObject.Find("Hud Camera");
 		// Front wheels start straight so no steer carries over from the scene setup.
 		for (int i = 0; i<frontWheels.Length; i++) {
-			WheelCollider wheel = ((Transform)frontWheels[i]).gameObject.GetComponent ("WheelCollider") as WheelCollider;
+			WheelCollider wheel = frontWheels[i].gameObject.GetComponent ("WheelCollider") as WheelCollider;
 			wheel.steerAngle = 0f;
 		}
 					
@@ -110,7 +110,7 @@ public class DriveScript : MonoBehaviour
 			}
 		}
 		for (int i = 0; i<frontWheels.Length; i++) {
-			WheelCollider wheel = ((Transform)frontWheels[i]).gameObject.GetComponent ("WheelCollider") as WheelCollider;
+			WheelCollider wheel = frontWheels[i].gameObject.GetComponent ("WheelCollider") as WheelCollider;
 			wheel.steerAngle = steer;
 			
 		}
@@ -120,14 +120,14 @@ public class DriveScript : MonoBehaviour
 		{CenterOfMass = centerOfMass_brake;
 		
 			for (int i = 0; i<frontWheels.Length; i++) {
-				WheelCollider wheel = ((Transform)frontWheels[i]).gameObject.GetComponent ("WheelCollider") as WheelCollider;
+				WheelCollider wheel = frontWheels[i].gameObject.GetComponent ("WheelCollider") as WheelCollider;
 				// Front wheels take half the brake torque and power wheels the full amount, e.g.
 				// brake 100 gives 50 and 100.
 				wheel.brakeTorque = brake/2;
 			}
 			
 			for (int i = 0; i<powerWheels.Length; i++) {
-				WheelCollider wheel = ((Transform)powerWheels[i]).gameObject.GetComponent ("WheelCollider") as WheelCollider;
+				WheelCollider wheel = powerWheels[i].gameObject.GetComponent ("WheelCollider") as WheelCollider;
 				wheel.brakeTorque = brake;
 			}			
 		}else{
@@ -135,7 +135,7 @@ public class DriveScript : MonoBehaviour
 				CenterOfMass = centerOfMass_;
 				
 				for (int i = 0; i<frontWheels.Length; i++) {
-					WheelCollider wheel = ((Transform)frontWheels[i]).gameObject.GetComponent ("WheelCollider") as WheelCollider;
+					WheelCollider wheel = frontWheels[i].gameObject.GetComponent ("WheelCollider") as WheelCollider;
 					wheel.brakeTorque = 0; 
 				}
 				
@@ -146,7 +146,7 @@ public class DriveScript : MonoBehaviour
 				}
 				
 				for (int i = 0; i<powerWheels.Length; i++) {
-					WheelCollider wheel = ((Transform)powerWheels[i]).gameObject.GetComponent ("WheelCollider") as WheelCollider;
+					WheelCollider wheel = powerWheels[i].gameObject.GetComponent ("WheelCollider") as WheelCollider;
 					wheel.motorTorque = power; 
 				}
 		}	
@@ -227,10 +227,10 @@ public class DriveScript : MonoBehaviour
 	}
 	
 	private GameObject getWheel(int n)
-	{ return (GameObject) wheels[n].gameObject; }
+	{ return wheels[n].gameObject; }
 	
 	private GameObject getVisibleWheel(int n)
-	{ return (GameObject) visibleWheels[n].gameObject; }
+	{ return visibleWheels[n].gameObject; }
 	
 	private WheelCollider GetCollider(int n)
 	{ return (WheelCollider) wheels[n].transform.gameObject.GetComponent("WheelCollider");
