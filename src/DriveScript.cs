@@ -35,7 +35,7 @@ public class DriveScript : MonoBehaviour
 	Ray myRay;
 	GameObject hudCameraObj;
 	
-	private int Platform;
+	private RuntimePlatform Platform;
 	private GameObject gameplay;
 	
 	public Vector3 centerOfMass_;
@@ -75,9 +75,7 @@ public class DriveScript : MonoBehaviour
 			enginePower = 40f; 
 		}
 		CenterOfMass = centerOfMass_;
-		// Platform is stored as the enum's integer so the editor checks below compare plain
-		// numbers.
-		Platform = (int)Application.platform;
+		Platform = Application.platform;
 		hudCameraObj = GameObject.Find("Hud Camera");
 		// Front wheels start straight so no steer carries over from the scene setup.
 		for (int i = 0; i<frontWheels.Length; i++) {
@@ -94,9 +92,8 @@ public class DriveScript : MonoBehaviour
 		GetComponent<Rigidbody> ().centerOfMass = CenterOfMass;
 		// Touch/UI throttle; in the editor it is overwritten below by keyboard input.
 		power = accelerator * enginePower * engineStart;
-		// Keyboard controls apply only in the OSX (0) and Windows (7) editors, replacing the touch
-		// throttle.
-		if(Platform == 0 || Platform == 7){//0 == OSX editor,7 == Windows editor
+		// Keyboard controls apply only in the OSX and Windows editors, replacing the touch throttle.
+		if(Platform == RuntimePlatform.OSXEditor || Platform == RuntimePlatform.WindowsEditor){
 			
 			power = Input.GetAxis("Vertical") * enginePower;
 			steer =  Input.GetAxis("Horizontal") * maxSteer ;	

@@ -51,7 +51,7 @@ public class FinalSceneScript : MonoBehaviour {
 			
 			
 			// Level 10 is the last one, so it wraps both values to 1.
-			if(levelI == 10)
+			if(levelI == GameConfigurations.TotalLevels)
 			{
 				levelI = 1;
 				newLevel = 1;
@@ -72,7 +72,7 @@ public class FinalSceneScript : MonoBehaviour {
 
 		// Level 10 has no next level, so the next button is hidden and restart takes its screen
 		// position.
-		if(PlayerPrefs.GetInt("level") == 10)
+		if(PlayerPrefs.GetInt("level") == GameConfigurations.TotalLevels)
 		{
 			next.SetActive(false);
 			restart.transform.position = next.transform.position;

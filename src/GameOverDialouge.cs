@@ -45,7 +45,7 @@ public class GameOverDialouge : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-			if(PlayerPrefs.GetInt("level") == 10)
+			if(PlayerPrefs.GetInt("level") == GameConfigurations.TotalLevels)
 			{
 				next.SetActive(false);
 			}
@@ -97,7 +97,7 @@ public class GameOverDialouge : MonoBehaviour {
 				
 				int newLevel = levelI+1;
 				
-				if(levelI == 10)
+				if(levelI == GameConfigurations.TotalLevels)
 				{
 					levelI = 1;
 					newLevel = 1;

@@ -46,7 +46,7 @@ public class SelectLevel : MonoBehaviour
         // An unset key reads 0, so first launch unlocks level 1 only.
         if (PlayerPrefs.GetInt("UnlockedLevel") == 0)
         {
-            PlayerPrefs.SetInt("UnlockedLevel", 1);
+            PlayerPrefs.SetInt("UnlockedLevel", GameConfigurations.UnlockedLevelsAtStart);
             GameConstants.levelUnlockedNo = PlayerPrefs.GetInt("UnlockedLevel");
         }
         else

@@ -70,7 +70,7 @@ public class UIButtonHelper : MonoBehaviour
 
         // Level 10 is the last and wraps back to 1; the value is not clamped, so anything above 10
         // keeps rising.
-        if (GameManager.instance.LevelNumber == 10)
+        if (GameManager.instance.LevelNumber == GameConfigurations.TotalLevels)
         {
             GameManager.instance.LevelNumber = 1;
         }
