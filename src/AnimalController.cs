@@ -52,8 +52,6 @@ public class AnimalController : MonoBehaviour {
 			}
 		}
 		
-		Vector3 moveDir_V3 = this.transform.TransformDirection (Vector3.forward);
-
 		if (moveJoystick.GetPosition().y < 0){
 			Debug.Log("y" + moveJoystick.GetPosition().y);
 		}

@@ -99,7 +99,6 @@ public class DialogButton : MonoBehaviour
 		if(isActive){
 			Ray ray = cam.ScreenPointToRay(Input.mousePosition);			
 			RaycastHit hit;			
-			Vector2 inv_mousepos = new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
 			// Only Android reads touches; every other platform, the editor included, uses the left
 			// mouse button.
 			if(Application.platform == RuntimePlatform.Android)
@@ -269,10 +268,7 @@ public class DialogButton : MonoBehaviour
 		float myx = transform.localScale.x;
 		float myy = transform.localScale.y;
         float currentx = myx * DefaultScreenHeight / DefaultScreenWidth * ww1 / hh1;
-		float currenty1 = myy * DefaultScreenWidth / DefaultScreenHeight * ww1 / hh1;
 		float currenty2 = myy * DefaultScreenHeight / DefaultScreenWidth * ww1 / hh1;
-		float currentx2 = myy * DefaultScreenWidth / DefaultScreenHeight * hh1 / ww1;
-		float currenty3 = myy * DefaultScreenHeight / DefaultScreenWidth * hh1 / ww1;		
 		
 		if (MultiresScale) {
             if (!maintainAspectRation)

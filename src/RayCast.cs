@@ -45,12 +45,10 @@ public class RayCast : MonoBehaviour {
 	
 	{
 
-		Vector3 fwd = new Vector3(transform.position.x,transform.position.y,transform.position.z);
-
-		Debug.DrawRay(fwd, transform.forward*10, Color.red);
+		Debug.DrawRay(transform.position, transform.forward*10, Color.red);
 
 		// Returns true only when the first collider within 10 units ahead is tagged "trali".
-		if  (Physics.Raycast(fwd, transform.forward, out hit, 10))
+		if  (Physics.Raycast(transform.position, transform.forward, out hit, 10))
 		
 		{
 			

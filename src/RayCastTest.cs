@@ -10,14 +10,9 @@ public class RayCastTest : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 dir = cameraTarget.position - this.transform.position;
-		float Maghit = dir.magnitude;
-		Transform origin = this.transform;
-		// origin is this same Transform, so LookAt turns this object itself toward the target
-		// every frame.
-		origin.LookAt(cameraTarget);
-		Vector3 dirNormalized = dir/Maghit;
+		// Turns this object itself toward the target every frame.
+		this.transform.LookAt(cameraTarget);
 
-		Debug.DrawLine(this.transform.position, origin.forward, Color.red);
+		Debug.DrawLine(this.transform.position, this.transform.forward, Color.red);
 	}
 }

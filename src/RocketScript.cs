@@ -27,7 +27,7 @@ public class RocketScript : MonoBehaviour {
 		if(cols.gameObject.tag.Equals("vehicle"))
 		{
 			
-			GameObject Clones = Instantiate(Explosionfires,cols.gameObject.transform.position,cols.gameObject.transform.rotation) as GameObject;
+			Instantiate(Explosionfires,cols.gameObject.transform.position,cols.gameObject.transform.rotation);
 
 			Debug.Log("destroyed");
 

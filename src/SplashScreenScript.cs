@@ -6,14 +6,10 @@ public class SplashScreenScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        bool isClicked = true;
-        if (isClicked)
-        {
-            // Ads are requested before the timed scene change, which loads build index 1 after 1.5
-            // seconds.
-            MoPubAds.initBanner(MoPubAds._bannerAdUnitId, MoPubAdPosition.TopLeft);
-            MoPubAds.loadAd(MoPubAds._interstitialOnStartId, MoPubAds._locMainMenuScene);
-        }
+        // Ads are requested before the timed scene change, which loads build index 1 after 1.5
+        // seconds.
+        MoPubAds.initBanner(MoPubAds._bannerAdUnitId, MoPubAdPosition.TopLeft);
+        MoPubAds.loadAd(MoPubAds._interstitialOnStartId, MoPubAds._locMainMenuScene);
 
         Invoke("replaceScene", 1.5f);
 

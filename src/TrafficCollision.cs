@@ -53,12 +53,10 @@ public class TrafficCollision : MonoBehaviour {
 	
 	{
 		
-		Vector3 fwd = new Vector3(transform.position.x,transform.position.y,transform.position.z);
-		
-		Debug.DrawRay(fwd, transform.forward*20, Color.red);
+		Debug.DrawRay(transform.position, transform.forward*20, Color.red);
 		// Looks 20 units ahead. An "ObjectivePoint" hit disables the Player's Animator for 4
 		// seconds, and each hit starts another timer.
-		if (Physics.Raycast(fwd, transform.forward,out hit, 20))
+		if (Physics.Raycast(transform.position, transform.forward,out hit, 20))
 		{
 			Debug.Log("ray hit object:"+hit.transform.gameObject.name);
 			

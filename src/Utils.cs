@@ -43,11 +43,9 @@ public class Utils {
    	public static void makeMultiresObject(Transform obj)
    	{
 		float objScaleX = obj.localScale.x;
-		float objScaleY = obj.localScale.y;
 		// Only the X scale and X position are changed; the aspect factor is 1.0 on a 960x640
 		// screen.
 		float newObjScaleX = objScaleX * 640 / 960 * Screen.width / Screen.height;
-   		float newObjScaleY = objScaleY * 960 / 640 * Screen.width / Screen.height;
 		obj.localScale = new Vector3(newObjScaleX, obj.localScale.y, obj.localScale.z);
 		float newObjPosX = obj.localPosition.x * 640 / 960 * Screen.width / Screen.height;
 		obj.localPosition = new Vector3(newObjPosX, obj.localPosition.y, obj.localPosition.z);
@@ -66,8 +64,7 @@ public class Utils {
 
 	public static float getMultiObjPosX(float x)
    	{
-		float posX = x * 640 / 960 * Screen.width / Screen.height;
-		return posX;
+		return x * 640 / 960 * Screen.width / Screen.height;
    	}
 
     /// <summary>
@@ -76,12 +73,7 @@ public class Utils {
     /// </summary>
     public static bool isInternetConnected()
     {
-        bool flag = false;
-        if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork
-            || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
-        {
-            flag = true;
-        }
-        return flag;
+        return Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork
+            || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork;
     }
 }
