@@ -11,16 +11,16 @@ public class CargoManager : MonoBehaviour {
 	void Start () {
 	}
 
-	void OnTriggerEnter(Collider colll){
-		if(colll.gameObject.tag.Equals("cargos")){
+	void OnTriggerEnter(Collider col){
+		if(col.gameObject.tag.Equals("cargos")){
 			
 			Debug.Log("Colided");
 			// Enables the parent's joint holder before freezing, so the cargo stays held.
-			colll.gameObject.GetComponentInParent<JointHolder>().enabled = true;
-			colll.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
-			colll.gameObject.transform.parent.transform.parent = this.gameObject.transform.parent;
-			colll.gameObject.transform.parent.transform.position = ContainerPlacement.transform.position;
-			colll.gameObject.transform.parent.localEulerAngles = ContainerPlacement.transform.localEulerAngles;
+			col.gameObject.GetComponentInParent<JointHolder>().enabled = true;
+			col.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true;
+			col.gameObject.transform.parent.transform.parent = this.gameObject.transform.parent;
+			col.gameObject.transform.parent.transform.position = ContainerPlacement.transform.position;
+			col.gameObject.transform.parent.localEulerAngles = ContainerPlacement.transform.localEulerAngles;
 			
 			// Deactivates itself so the cargo is placed only once.
 			this.gameObject.SetActive(false);

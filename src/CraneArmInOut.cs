@@ -37,15 +37,15 @@ public class CraneArmInOut : MonoBehaviour
 			value=objectToBeTraslated.transform.localPosition.y;
 			if(inOut)
 			{
-				rotatePositive();
+				movePositive();
 			}
 			else{
-				rotateNagetive();
+				moveNegative();
 			}
 		}
 	}
 
-	void rotatePositive()
+	void movePositive()
 	{
 		// At speedindex 2 and 60 fps, one step is about 0.033 units.
 		value=speedindex*Time.deltaTime;
@@ -74,7 +74,7 @@ public class CraneArmInOut : MonoBehaviour
 		}
 	}
 	
-	void rotateNagetive()
+	void moveNegative()
 	{
 		value=-1*(speedindex*Time.deltaTime);
 		

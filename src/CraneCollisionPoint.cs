@@ -4,17 +4,17 @@ public class CraneCollisionPoint : MonoBehaviour {
     public GameObject JointObj;
     private Rigidbody ColidingObject;
     public string Tagg;
-    void OnTriggerEnter(Collider colss) {
-        if (colss.gameObject.tag.Equals(Tagg))
+    void OnTriggerEnter(Collider col) {
+        if (col.gameObject.tag.Equals(Tagg))
         {
             Debug.Log("PickNow");
             // Hooks the entering body to the crane's hinge; it must carry a Rigidbody or the joint
             // is left with no connected body.
-            JointObj.GetComponent<HingeJoint>().connectedBody = colss.gameObject.GetComponent<Rigidbody>();
+            JointObj.GetComponent<HingeJoint>().connectedBody = col.gameObject.GetComponent<Rigidbody>();
             JointObj.SetActive(true);
-            colss.gameObject.GetComponent<Rigidbody>().isKinematic = false;
+            col.gameObject.GetComponent<Rigidbody>().isKinematic = false;
             // Retagging stops this trigger from hooking the same cargo again on a later entry.
-            colss.gameObject.tag = "cargoNext";
+            col.gameObject.tag = "cargoNext";
             if (gameObject.GetComponent<AudioSource>() != null) {
                 gameObject.GetComponent<AudioSource>().Play();
             }

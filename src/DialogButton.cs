@@ -263,28 +263,28 @@ public class DialogButton : MonoBehaviour
 	/// 1*480/800*1600/900 ≈ 1.07.
 	/// </summary>
 	public void makeMultiresolution (bool MultiresScale, bool MultiresPosition){
-		float ww1 = Screen.width;
-		float hh1 = Screen.height;
-		float myx = transform.localScale.x;
-		float myy = transform.localScale.y;
-        float currentx = myx * DefaultScreenHeight / DefaultScreenWidth * ww1 / hh1;
-		float currenty2 = myy * DefaultScreenHeight / DefaultScreenWidth * ww1 / hh1;
+		float screenWidth = Screen.width;
+		float screenHeight = Screen.height;
+		float scaleX = transform.localScale.x;
+		float scaleY = transform.localScale.y;
+        float scaledX = scaleX * DefaultScreenHeight / DefaultScreenWidth * screenWidth / screenHeight;
+		float scaledY = scaleY * DefaultScreenHeight / DefaultScreenWidth * screenWidth / screenHeight;
 		
 		if (MultiresScale) {
             if (!maintainAspectRation)
             {
                 // Without aspect keeping only x is adjusted and y keeps its authored scale.
-                transform.localScale = new Vector3(currentx, transform.localScale.y, transform.localScale.z);
+                transform.localScale = new Vector3(scaledX, transform.localScale.y, transform.localScale.z);
             }
             else
             {
-                transform.localScale = new Vector3(currentx, currenty2, transform.localScale.z);
+                transform.localScale = new Vector3(scaledX, scaledY, transform.localScale.z);
             }
 		}		
 		if (MultiresPosition) {
 			// Horizontal position is stretched by the same factor as the width, so buttons keep
 			// their relative place across aspect ratios.
-			float relativeX = transform.localPosition.x*DefaultScreenHeight/DefaultScreenWidth * ww1/hh1;
+			float relativeX = transform.localPosition.x*DefaultScreenHeight/DefaultScreenWidth * screenWidth/screenHeight;
             transform.localPosition = new Vector3(relativeX, transform.localPosition.y, transform.localPosition.z);
 		}		
 	}	

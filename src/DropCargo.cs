@@ -12,18 +12,18 @@ public class DropCargo : MonoBehaviour {
     /// Expects the cargo collider to sit two levels deep: a collider under a parent that holds the
     /// JointHolder component and gets moved.
     /// </summary>
-    void OnTriggerEnter(Collider colll)
+    void OnTriggerEnter(Collider col)
     {
-        if (colll.gameObject.tag.Equals("cargos"))
+        if (col.gameObject.tag.Equals("cargos"))
         {
             Debug.Log("Colided");
-            colll.gameObject.GetComponentInParent<JointHolder>().enabled = true; 
+            col.gameObject.GetComponentInParent<JointHolder>().enabled = true; 
             // Reparents the cargo's parent to this drop point's parent, so it follows that object
             // from now on.
-            colll.gameObject.transform.parent.transform.parent = gameObject.transform.parent; 
-            colll.gameObject.transform.parent.transform.position = ContainerPlacement.transform.position;
+            col.gameObject.transform.parent.transform.parent = gameObject.transform.parent; 
+            col.gameObject.transform.parent.transform.position = ContainerPlacement.transform.position;
             // Fixed 270° on x sets the placed cargo's orientation, whatever angle it arrived at.
-            colll.gameObject.transform.parent.transform.localEulerAngles = new Vector3(270, 0, 0);
+            col.gameObject.transform.parent.transform.localEulerAngles = new Vector3(270, 0, 0);
             if (NExtObjective != null) 
         {
                 NExtObjective.SetActive(true); 

@@ -18,19 +18,19 @@ public class DropCargoo : MonoBehaviour {
         }
 	}
 
-    void OnTriggerEnter(Collider colll)
+    void OnTriggerEnter(Collider col)
     {
-        if (colll.gameObject.tag.Equals("cargos"))
+        if (col.gameObject.tag.Equals("cargos"))
         {
             Debug.Log("Colided____");
             // Making the cargo kinematic stops physics from pulling it off the placement point
             // once it is snapped there.
-            colll.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true; 
+            col.gameObject.GetComponentInParent<Rigidbody>().isKinematic = true; 
             // Unparenting the cargo's parent detaches the cargo from the crane so it stays at the
             // drop point.
-            colll.gameObject.transform.parent.parent = null; 
-            colll.gameObject.transform.parent.transform.position = ContainerPlacement.transform.position;
-            colll.gameObject.transform.parent.transform.localEulerAngles = new Vector3(270, 0, 0);
+            col.gameObject.transform.parent.parent = null; 
+            col.gameObject.transform.parent.transform.position = ContainerPlacement.transform.position;
+            col.gameObject.transform.parent.transform.localEulerAngles = new Vector3(270, 0, 0);
             if (NExtObjective != null) 
         {
                 NExtObjective.SetActive(true);
@@ -42,7 +42,7 @@ public class DropCargoo : MonoBehaviour {
             if (ISLAst)
             {
                 Debug.Log("Compledted---------");
-                StartCoroutine(delayyy());
+                StartCoroutine(delay());
                 
             }
         }
@@ -52,7 +52,7 @@ public class DropCargoo : MonoBehaviour {
     /// The 2 s wait lets the drop finish on screen before the completed state is saved and the
     /// GameOver scene loads.
     /// </summary>
-    IEnumerator delayyy()
+    IEnumerator delay()
     {
         yield return new WaitForSeconds(2f);
         PlayerPrefs.SetString("levelState", "completed");

@@ -15,10 +15,7 @@ public static class GameConstants{
 	public static bool isCrashed = false;
 	public static bool isShowingObjective = false;
 	public static int totalCoins = 0;
-	/// <summary>
-	/// Saved purchase flags are stored under these preference keys.
-	/// </summary>
-	public static int mm;//stands for missionNoToLoad
+	public static int missionNoToLoad;
 
 	public static int totalCash = 0;
 	public static bool purchasingWeapon = false;

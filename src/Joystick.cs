@@ -124,12 +124,12 @@ public class JoyStick : MonoBehaviour {
 		var v3Pos = ray.GetPoint (enter);
 		
 		
-		var v3Pos1 = (v3Pos + v3Offset);
+		var v3Destination = (v3Pos + v3Offset);
 		
-		var v3Pos2 = v3Pos1 - oldPosition;
+		var direction = v3Destination - oldPosition;
 		
 		// Clamped to radius from rest; a 5 unit drag with radius 3 stops at 3.
-		this.transform.position =  oldPosition + Vector3.ClampMagnitude(v3Pos2, radius); 
+		this.transform.position =  oldPosition + Vector3.ClampMagnitude(direction, radius); 
 		
 	}
 	

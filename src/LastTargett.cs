@@ -3,18 +3,18 @@ using System.Collections;
 
 public class LastTargett : MonoBehaviour {
 
-	void OnTriggerEnter(Collider colll)
+	void OnTriggerEnter(Collider col)
     {
         // Only objects tagged car finish the level.
-        if ( colll.gameObject.tag.Equals("car")  )
+        if ( col.gameObject.tag.Equals("car")  )
         {
             Debug.Log("Compledted---------");
-            StartCoroutine(delayyy());
+            StartCoroutine(delay());
 
         }
     }
 
-    IEnumerator delayyy()
+    IEnumerator delay()
     {
                
         // The one second pause lets the finish be seen before the result scene loads.

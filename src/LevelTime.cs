@@ -12,10 +12,10 @@ public class LevelTime : MonoBehaviour {
 	float minutes;
 	float seconds;
 	float hours;
-	private Text textMesh;
+	private Text timeText;
 
 	void Start () {
-		textMesh= gameObject.GetComponent<Text>();
+		timeText= gameObject.GetComponent<Text>();
 		setLevelTime ();
 	}
 
@@ -38,7 +38,7 @@ public class LevelTime : MonoBehaviour {
 			timeString = timeString + (int)minutes + ":";
 		}
 		timeString+=(int)seconds;
-		textMesh.text=timeString;
+		timeText.text=timeString;
 	}
 
 	void calculateTimeValeus ()

@@ -21,8 +21,8 @@ public class LinkedLevels : Level
     /// </summary>
     protected override void objectiveCallBack (GameObject obj)
     {
-        LevelObject tempObj = obj.GetComponent<LevelObject>();
-        if(tempObj.isLastObjective)
+        LevelObject levelObject = obj.GetComponent<LevelObject>();
+        if(levelObject.isLastObjective)
         {
             Debug.Log("LinkedLevels --> Last objective");
             currentNodeIndex = -1;

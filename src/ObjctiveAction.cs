@@ -76,11 +76,11 @@ public class ObjctiveAction : MonoBehaviour
 		if(isLast)
 		{
 			Debug.Log("Completed");
-			StartCoroutine(delayy());
+			StartCoroutine(delay());
 		}
 	}
 
-	IEnumerator delayy()
+	IEnumerator delay()
 	{
 		// Waits three seconds before saving the completed state and loading the GameOver scene.
 		yield return new WaitForSeconds(3.0f);

@@ -43,16 +43,16 @@ public class RotateCameraTarget : MonoBehaviour {
 	{
 		if (tags.Length > 0) 
 		{
-			bool objectot = false;
+			bool matched = false;
 			for(int i =0; i<tags.Length ; i++)
 			{
 				if(tags[i] == hit.transform.tag)
 				{
-					objectot = true;
+					matched = true;
 					break;
 				}
 			}
-			if(objectot)
+			if(matched)
 			{
 				rotateCameraTarget();
 			}
@@ -66,16 +66,16 @@ public class RotateCameraTarget : MonoBehaviour {
 	{
 		if (names.Length > 0) 
 		{
-			bool objectot = false;
+			bool matched = false;
 			for(int i =0; i<names.Length ; i++)
 			{
 				if(names[i] == hit.transform.name)
 				{
-					objectot = true;
+					matched = true;
 					break;
 				}
 			}
-			if(objectot)
+			if(matched)
 			{
 				rotateCameraTarget();
 			}

@@ -11,9 +11,9 @@ public class Tester : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Only objects present when Start runs are found; colliders spawned later stay.
-		MeshCollider[] huh;
-		huh = GameObject.FindObjectsOfType<MeshCollider>();
-		foreach(MeshCollider obj in huh)
+		MeshCollider[] meshColliders;
+		meshColliders = GameObject.FindObjectsOfType<MeshCollider>();
+		foreach(MeshCollider obj in meshColliders)
 		{
 			Destroy(obj);
 		}

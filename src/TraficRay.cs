@@ -18,10 +18,10 @@ public class TraficRay : MonoBehaviour {
 	{
 		// The ray starts 0.2 along world x and 2 back along world z, whatever this object's
 		// rotation, and reaches 6 units.
-		Vector3 fwd = new Vector3( this.transform.position.x + 0.2f,this.transform.position.y, this.transform.position.z - 2	);
+		Vector3 origin = new Vector3( this.transform.position.x + 0.2f,this.transform.position.y, this.transform.position.z - 2	);
 		
-		Debug.DrawRay ( fwd,  transform.forward * 6, Color.red);
-		if (Physics.Raycast (fwd,transform.TransformDirection(Vector3.forward),out hit , 6 ))
+		Debug.DrawRay ( origin,  transform.forward * 6, Color.red);
+		if (Physics.Raycast (origin,transform.TransformDirection(Vector3.forward),out hit , 6 ))
 		{
 			if (hit.transform.tag == "SnowTruck") {
 				Debug.Log("Traffic-Pause");

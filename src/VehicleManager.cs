@@ -140,21 +140,21 @@ public class VehicleManager : MonoBehaviour {
         gameObject.GetComponent<AudioSource>().Play();
         if (All_trucks[0].gameObject.activeInHierarchy)
         {
-            foreach (Transform tag in All_trucks[0].gameObject.transform)
+            foreach (Transform child in All_trucks[0].gameObject.transform)
             {
 
 
-                if (tag.gameObject.name.Equals("SideCamera"))
+                if (child.gameObject.name.Equals("SideCamera"))
                 {
-                    if (tag.gameObject.activeInHierarchy)
+                    if (child.gameObject.activeInHierarchy)
                     {
-                        tag.gameObject.SetActive(false);
+                        child.gameObject.SetActive(false);
                         SideMirror_Bg.SetActive(false);
                         Debug.Log("inside");
                     }
                     else
                     {
-                        tag.gameObject.SetActive(true);
+                        child.gameObject.SetActive(true);
                         SideMirror_Bg.SetActive(true);
                         Debug.Log("Outside");
                     }
@@ -164,21 +164,21 @@ public class VehicleManager : MonoBehaviour {
         }
         if (All_trucks[1].gameObject.activeInHierarchy)
         {
-            foreach (Transform tag in All_trucks[1].gameObject.transform)
+            foreach (Transform child in All_trucks[1].gameObject.transform)
             {
 
 
-                if (tag.gameObject.name.Equals("SideCamera"))
+                if (child.gameObject.name.Equals("SideCamera"))
                 {
-                    if (tag.gameObject.activeInHierarchy)
+                    if (child.gameObject.activeInHierarchy)
                     {
-                        tag.gameObject.SetActive(false);
+                        child.gameObject.SetActive(false);
                         SideMirror_Bg.SetActive(false);
                         Debug.Log("inside");
                     }
                     else
                     {
-                        tag.gameObject.SetActive(true);
+                        child.gameObject.SetActive(true);
                         SideMirror_Bg.SetActive(true);
                         Debug.Log("Outside");
                     }
@@ -190,21 +190,21 @@ public class VehicleManager : MonoBehaviour {
         }
         if (All_trucks[2].gameObject.activeInHierarchy)
         {
-            foreach (Transform tag in All_trucks[2].gameObject.transform)
+            foreach (Transform child in All_trucks[2].gameObject.transform)
             {
 
 
-                if (tag.gameObject.name.Equals("SideCamera"))
+                if (child.gameObject.name.Equals("SideCamera"))
                 {
-                    if (tag.gameObject.activeInHierarchy)
+                    if (child.gameObject.activeInHierarchy)
                     {
-                        tag.gameObject.SetActive(false);
+                        child.gameObject.SetActive(false);
                         SideMirror_Bg.SetActive(false);
                         Debug.Log("inside");
                     }
                     else
                     {
-                        tag.gameObject.SetActive(true);
+                        child.gameObject.SetActive(true);
                         SideMirror_Bg.SetActive(true);
                         Debug.Log("Outside");
 
