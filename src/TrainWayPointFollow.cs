@@ -28,6 +28,7 @@ public class TrainWayPointFollow : MonoBehaviour
 		else 
 		{
 			currentNodeTrasform=path.nodes [currentNodeIndex];
+			follow=true;
 		}
 	}
 	

@@ -570,7 +570,7 @@ public class DrivingTests : GameTest
 	[Fact]
 	public void TrainStartsAtItsCustomNodeWaitsOnANewPathLoopsAndHoldsAtAnOpenEnd()
 	{
-		TrainWayPointFollow train = null;
+		TrainWayPointFollow train = null, plain = null;
 		PathWay path = null;
 		Play("TruckScene", () =>
 		{
@@ -584,9 +584,16 @@ public class DrivingTests : GameTest
 			train.isCustomStart = true;
 			train.speed = 60f;
 			train.turnSpeed = 60f;
+			plain = Add<TrainWayPointFollow>("PlainTrain");
+			plain.transform.position = new Vector3(20f, 0f, -1f);
+			plain.path = path;
+			plain.objectToMoveTowards = path.transform.GetChild(0);
+			plain.speed = 60f;
+			plain.turnSpeed = 60f;
 		});
 		Engine.Frame();
 		Assert.Equal(1, train.currentNodeIndex);
+		Assert.Equal(1, plain.currentNodeIndex);
 
 		train.setNewPath(path);
 		Assert.False(Moves(train));
